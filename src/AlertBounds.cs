@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class AlertBounds : MonoBehaviour {
+
+    void Start() 
+    {
+        
+    }
+
+	void Update () {
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Mission contract: activate, report completion on update, deactivate.
+/// </summary>
+public interface IMission
+{
+    void Activate();
+    bool UpdateComplete();
+    void Deactivate();
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+#pragma warning disable 219, 168
+
+public class MachineGunTask : TaskBase
+{
+
+    public int totalTargets = 0;
+    private int _eleminatedTargets = 0;
+    private GameObject _frame;
+
+    public override void Activate()
+    {
+        _eleminatedTargets = 0;
+        GameRoot.Player.OnMachineGunEvent += HandleOnMachineGunEvent;
+        _complete = false;
+        _frame = GameRoot.Gui.ShowTargetFrame(target.transform.position);
+        UpdateHint();
+        base.Activate();
+    }
+
+    private void HandleOnMachineGunEvent(GameObject gameObject)
+    {
+        if (gameObject.CompareTag(target.tag))
+        {
+            // The explosion is placed at the target's position, not at the object that was hit.
+            GameRoot.World.AddVillageExplosion(this.target.position);
+            // Clearing the tag stops later hits on the same object from matching, so each object
+            // counts once.
+            gameObject.tag = string.Empty;
+            _eleminatedTargets ++;
+            UpdateHint();
+
+            // The check is equality after incrementing, so totalTargets must be at least 1 for
+            // hits to complete the task.
+            if (_eleminatedTargets == totalTargets) 
+            {
+                _complete = true;            
+            }
+        }
+    }
+
+    private void UpdateHint() 
+    {
+        // After two of five hits, for example, the localized pattern receives 2 and 5.
+        GameRoot.ShowHint(string.Format(GameRoot.Language.GetString(Strings.MachineGunHint), _eleminatedTargets, totalTargets));
+    }
+
+    public override bool UpdateTask()
+    {
+        return base.UpdateTask();
+    }
+
+    public override void Deactivate()
+    {
+        GameRoot.ClearHint();
+        GameRoot.Player.OnMachineGunEvent -= HandleOnMachineGunEvent;
+        GameRoot.Gui.HideTargetFrame(_frame);
+    }
+
+}

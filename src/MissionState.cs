@@ -1,0 +1,10 @@
+/// <summary>
+/// Lifecycle stages of a mission from load to result.
+/// </summary>
+public enum MissionState
+{
+    Loaded,
+    InProgress,
+    Success,
+    Fail
+}

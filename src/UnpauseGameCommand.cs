@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UnpauseGameCommand : MonoBehaviour {
+
+	void OnClick() {
+		GameRoot.UnpauseGame();
+	}
+
+}
