@@ -259,6 +259,7 @@ public class GameRoot : MonoBehaviour {
 	}
 	
 	public static void ReplayMission() {
+		StartMission();
 	}
 	
 	/// <summary>

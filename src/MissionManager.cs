@@ -121,7 +121,6 @@ public class MissionManager : MonoBehaviour
     public void EndMission()
     {
         GameRoot.Gui.RemoveTempObjects();
-        _selectedMission = null;
         _missionComplete = true;
     }
 

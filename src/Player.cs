@@ -58,6 +58,7 @@ public class Player : MonoBehaviour
 		if(collision == null) {
             return;
         }
+		OnMachineGunEvent(collision.gameObject);
 	}
 	
 	void HandleOnProjectileImpactEvent (GSProjectileAux projectile, Collision collision)

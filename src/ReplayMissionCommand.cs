@@ -3,7 +3,7 @@ using UnityEngine;
 public class ReplayMissionCommand : MonoBehaviour {
 
 	void OnClick() {
-		// Calls GameRoot.ReplayMission, which currently does nothing.
+		// Starts the mission that just ended again, with the same drone.
 		GameRoot.ReplayMission();
 	}
 }

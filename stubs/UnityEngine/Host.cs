@@ -113,21 +113,27 @@ namespace UnityEngine
 				if (c is MonoBehaviour) Call((MonoBehaviour)c, message, value);
 		}
 
+		/// <summary>The message to every started, enabled behaviour on an active object; with no message,
+		/// Start to those not started yet, again until objects created meanwhile are started too.</summary>
 		static void Each(string message)
 		{
 			_tick++;
-			foreach (GameObject go in _scene.ToArray())
-				foreach (Component c in go.components.ToArray()) {
-					MonoBehaviour b = c as MonoBehaviour;
-					if (b == null || !b.awoken || !b.enabled || b.destroyed || !go.activeInHierarchy) continue;
-					if (message == null) {
-						if (!b.started) {
-							b.started = true;
+			bool again = true;
+			while (again) {
+				again = false;
+				foreach (GameObject go in _scene.ToArray())
+					foreach (Component c in go.components.ToArray()) {
+						MonoBehaviour b = c as MonoBehaviour;
+						if (b == null || !b.awoken || !b.enabled || b.destroyed || !go.activeInHierarchy) continue;
+						if (message != null) {
+							if (b.started) Call(b, message);
+						}
+						else if (!b.started) {
+							b.started = again = true;
 							Call(b, "Start");
 						}
 					}
-					else if (b.started) Call(b, message);
-				}
+			}
 		}
 
 		/// <summary>Calls the method of that name, public or private, on the most derived type that has it.</summary>
