@@ -68,6 +68,9 @@ public static class Scene
 		root.cameras.photo = Add<Camera>("PhotoCamera", root.cameras.transform);
 		root.cameras.photo.gameObject.AddComponent<NightVision>();
 
+		// The states come before the HUD, so the end of a mission switches HUD parts off before they run on.
+		root.state = Add<StateManager>("States", null);
+
 		// Menus and HUD.
 		root.gui = Add<UIManager>("UI Root", null);
 		UIManager gui = root.gui;
@@ -211,14 +214,13 @@ public static class Scene
 		gui.locationMarkerPrefab = Host.Prefab(New("LocationMarker", null));
 
 		// States.
-		root.state = Add<StateManager>("States", null);
 		MenuState menuState = root.state.gameObject.AddComponent<MenuState>();
 		menuState.stateType = StateEnum.MenuState;
 		menuState.commonBack = background;
 		GameState gameState = root.state.gameObject.AddComponent<GameState>();
 		gameState.stateType = StateEnum.GameState;
 		gameState.timerGroup = gui.timerGroup;
-		gameState.interactiveHudElements = new[] { controls };
+		gameState.interactiveHudElements = new[] { controls, radar.gameObject };
 		root.state.menuState = menuState;
 		root.state.gameState = gameState;
 

@@ -136,9 +136,8 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public void RemoveTempObjects()
     {
-        foreach (GameObject tempObject in _tempObjects)
-            Destroy(tempObject);
-        _tempObjects.Clear();
+        foreach (GameObject tempObject in _tempObjects.ToArray())
+            RemoveTempObject(tempObject);
         HideMarkerButton();
         HideSpyButton();
     }
@@ -150,9 +149,13 @@ public class UIManager : MonoBehaviour
         return tempObject;
     }
 
+    /// <summary>
+    /// Hidden at once, so it does not run on in this frame before Destroy takes effect.
+    /// </summary>
     private void RemoveTempObject(GameObject tempObject)
     {
         _tempObjects.Remove(tempObject);
+        tempObject.SetActive(false);
         Destroy(tempObject);
     }
 
