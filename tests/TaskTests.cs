@@ -51,7 +51,7 @@ public class TaskTests : GameTest
 		Assert.Null(Active("ShotButton"));
 		Until(() => Active("ShotButton") != null);
 		Color daylight = RenderSettings.ambientLight;
-		Do("press ShotButton", "wait 1.5");
+		Do("press ShotButton", "wait 1.48");
 		Assert.Equal("PhotoCamera", Camera.main.name);
 		Assert.Equal(0.5f, RenderSettings.ambientLight.r);
 		Assert.Equal("Uploading photo ... 50%", Text("PhotoProgress/Label"));
