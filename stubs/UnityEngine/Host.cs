@@ -14,7 +14,7 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public IEnumerator body;
 			public int frame, tick;
-			public float until;
+			public double until;
 			public bool fixedStep;
 		}
 
@@ -86,7 +86,7 @@ namespace UnityEngine
 		{
 			_frame++;
 			Time.deltaTime = 0.02f * Time.timeScale;
-			Time.time += Time.deltaTime;
+			Time.now += 0.02 * Time.timeScale;
 			Each(null);
 			if (Time.timeScale > 0) {
 				Each("FixedUpdate");
@@ -307,7 +307,7 @@ namespace UnityEngine
 				return;
 			}
 			WaitForSeconds wait = r.body.Current as WaitForSeconds;
-			r.until = wait == null ? 0 : Time.time + wait.seconds;
+			r.until = wait == null ? 0 : Time.now + wait.seconds;
 			r.fixedStep = r.body.Current is WaitForFixedUpdate;
 			r.frame = _frame;
 			r.tick = _tick;
@@ -320,7 +320,7 @@ namespace UnityEngine
 			_tick++;
 			foreach (Routine r in _routines.ToArray()) {
 				if (!_routines.Contains(r) || r.fixedStep != fixedStep) continue;
-				if (fixedStep ? r.tick < _tick : r.frame < _frame && Time.time >= r.until - 1e-4f) Step(r);
+				if (fixedStep ? r.tick < _tick : r.frame < _frame && Time.now >= r.until - 1e-6) Step(r);
 			}
 		}
 	}

@@ -11,7 +11,8 @@ namespace UnityEngine
 		public static float timeScale = 1;
 		/// <summary>0.02 s a frame, scaled by timeScale.</summary>
 		public static float deltaTime { get; internal set; }
-		public static float time { get; internal set; }
+		public static float time { get { return (float)now; } }
+		internal static double now;
 	}
 
 	public static class Input
