@@ -132,14 +132,12 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears what a mission left on screen: frames, hints, markers and the marker and shot buttons.
+    /// Clears the target frames, location hints and markers still standing.
     /// </summary>
     public void RemoveTempObjects()
     {
         foreach (GameObject tempObject in _tempObjects.ToArray())
             RemoveTempObject(tempObject);
-        HideMarkerButton();
-        HideSpyButton();
     }
 
     private GameObject AddTempObject(GameObject prefab)

@@ -92,6 +92,7 @@ public class FlightTests : GameTest
 		Assert.NotNull(Active("MissionFail"));
 		Assert.Null(Plane);
 		Assert.Null(Active("PlaneSmoke(Clone)"));
+		Assert.DoesNotContain(Host.Objects, go => go.name == "TargetFrame(Clone)");
 		Assert.Equal(2, Log.Split("LeadBoltUnity.loadAd").Length - 1);
 	}
 
