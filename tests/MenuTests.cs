@@ -109,6 +109,7 @@ public class MenuTests : GameTest
 		Do("click Play", "click FreeFlight", "click Fly");
 		Assert.Equal(150, Plane.position.y);
 		Assert.Equal(100, Plane.aircraft.speed, 0);
+		Assert.Equal(1, Active("Throttle").GetComponent<UISlider>().sliderValue);
 	}
 
 	[Fact]
