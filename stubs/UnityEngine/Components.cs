@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public float orthographicSize = 5;
-		public float fieldOfView = 60;
+		const float FieldOfView = 60;
 
 		/// <summary>The first active camera tagged "MainCamera", or null.</summary>
 		public static Camera main {
@@ -26,7 +26,7 @@ namespace UnityEngine
 		public Vector3 WorldToViewportPoint(Vector3 position)
 		{
 			Vector3 p = transform.InverseTransformPoint(position);
-			float h = p.z * Mathf.Sin(fieldOfView * Mathf.Deg2Rad / 2) / Mathf.Cos(fieldOfView * Mathf.Deg2Rad / 2);
+			float h = p.z * Mathf.Sin(FieldOfView * Mathf.Deg2Rad / 2) / Mathf.Cos(FieldOfView * Mathf.Deg2Rad / 2);
 			float w = h * Screen.width / Screen.height;
 			return new Vector3(0.5f + p.x / w / 2, 0.5f + p.y / h / 2, p.z);
 		}

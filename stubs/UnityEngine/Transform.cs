@@ -46,7 +46,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Transform root { get { return _parent == null ? this : _parent.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
