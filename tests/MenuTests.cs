@@ -27,7 +27,7 @@ public class MenuTests : GameTest
 		Assert.DoesNotContain("show startup ads", Log);
 		Do("wait 0.2");
 		Assert.Contains("AdsManager > show startup ads", Log);
-		Assert.Contains("AndroidJavaObject > com.unity.wrapper.LeadBoltUnity.loadAd()", Log);
+		Assert.Contains("AndroidJavaObject > com.unity.wrapper.LeadBoltUnity.loadAd(\"\")", Log);
 	}
 
 	[Fact]

@@ -107,7 +107,7 @@ namespace UnityEngine
 
 		public void Call(string methodName, params object[] args)
 		{
-			Console.WriteLine("AndroidJavaObject > " + _className + "." + methodName + "(" + string.Join(", ", args) + ")");
+			Console.WriteLine("AndroidJavaObject > " + _className + "." + methodName + "(" + string.Join(", ", Array.ConvertAll(args, a => a is string ? "\"" + a + "\"" : a)) + ")");
 		}
 
 		public T GetStatic<T>(string fieldName)
