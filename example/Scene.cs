@@ -138,13 +138,13 @@ public static class Scene
 			item.isFree = drone == DroneType.Predator || drone == DroneType.GlobalHawk;
 			New("Lock", item.transform);
 		}
-		foreach (string side in new[] { "Left", "Right" }) {
-			ScrollListButtonGeneric scroll = Button<ScrollListButtonGeneric>(side, selectAircraft);
-			scroll.draggablePanel = aircraft.GetComponent<UIDraggablePanel>();
-			scroll.scrollingDirection = side == "Left" ? ScrollListButtonGeneric.ScrollDirection.ScrollLeft : ScrollListButtonGeneric.ScrollDirection.ScrollRight;
-		}
-		aircraft.scrollLeft = Find<UIImageButton>(selectAircraft, "Left");
-		aircraft.scrollRight = Find<UIImageButton>(selectAircraft, "Right");
+		ScrollListButtonGeneric left = Button<ScrollListButtonGeneric>("Left", selectAircraft);
+		ScrollListButtonGeneric right = Button<ScrollListButtonGeneric>("Right", selectAircraft);
+		left.draggablePanel = right.draggablePanel = aircraft.GetComponent<UIDraggablePanel>();
+		left.scrollingDirection = ScrollListButtonGeneric.ScrollDirection.ScrollLeft;
+		right.scrollingDirection = ScrollListButtonGeneric.ScrollDirection.ScrollRight;
+		aircraft.scrollLeft = left.GetComponent<UIImageButton>();
+		aircraft.scrollRight = right.GetComponent<UIImageButton>();
 		StartFreeFlight fly = Button<StartFreeFlight>("Fly", selectAircraft);
 		fly.aircraftList = aircraft.GetComponent<UICenterOnChild>();
 		aircraft.playButton = fly.GetComponent<UIImageButton>();
@@ -278,11 +278,6 @@ public static class Scene
 		Drone("drones_pro/AGM158", 400, 0, false);
 		foreach (string effect in new[] { "PlaneExplosion", "VillageExplosion", "PlaneSmoke" })
 			Host.Prefab(New(effect, null), "fx/" + effect);
-	}
-
-	static T Find<T>(Transform parent, string name) where T : Component
-	{
-		return parent.FindChild(name).GetComponent<T>();
 	}
 
 	static Transform Target(string name, Transform parent, string tag, float z, Vector3 size)
