@@ -42,7 +42,7 @@ public class UIManager : MonoBehaviour
 
     /// <summary>
     /// The panel shown before is remembered for ChangePanelBack; with hideCurrent false it stays
-    /// visible under the new one.
+    /// visible under the new one. A panel already remembered is gone back to.
     /// </summary>
     public void ShowPanel(ScreenType type, bool hideCurrent = true)
     {
@@ -50,7 +50,10 @@ public class UIManager : MonoBehaviour
         {
             if (hideCurrent)
                 panels[(int)_current].SetActive(false);
-            _history.Push(_current);
+            if (_history.Contains(type))
+                while (_history.Pop() != type) { }
+            else
+                _history.Push(_current);
         }
         _current = type;
         _hasCurrent = true;
@@ -67,13 +70,16 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Hiding the current panel makes the one remembered before it current again.
+    /// Hiding the current panel shows the one remembered before it again.
     /// </summary>
     public void HidePanel(ScreenType type)
     {
         panels[(int)type].SetActive(false);
         if (_hasCurrent && type == _current && _history.Count > 0)
+        {
             _current = _history.Pop();
+            panels[(int)_current].SetActive(true);
+        }
     }
 
     public void HidePanels(params ScreenType[] types)

@@ -47,6 +47,12 @@ public class MenuTests : GameTest
 		Assert.Null(Active("Settings"));
 		Do("click Options", "click Close");
 		Assert.Null(Active("Settings"));
+		Assert.NotNull(Active("Title"));
+		Do("click Play", "click Missions", "click Mission Button #0/Normal", "click Start", "wait 2.1");
+		Do("click Pause", "click Exit", "wait 5.2", "click Continue", "click Back");
+		Assert.NotNull(Active("GameType"));
+		Do("click Back");
+		Assert.NotNull(Active("Title"));
 	}
 
 	[Fact]
