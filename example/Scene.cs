@@ -265,7 +265,7 @@ public static class Scene
 		m.GetComponent<MissionBase>().airStart = true;
 		Task<NukeTask>(m, 0, bunker).crashRadius = 300;
 		m = Mission("m8_package", missions, DroneType.Reaper, airSpawn);
-		Transform group = Task<GroupTask>(m, 0, null).transform;
+		Transform group = Task<GroupTask>(m, 0, depot).transform;
 		Task<TakeoffTask>(group, 0, null);
 		Task<BombTask>(group, 1, depot);
 		Task<FreeFlightTask>(Mission("free", missions, DroneType.Predator, airSpawn), 0, null);

@@ -61,8 +61,6 @@ public class GroupTask : TaskBase
         {
             child.Deactivate();
         }
-        // After this the group cannot be activated or updated again until tasks is refilled.
-        tasks = null;
     }
 
 }

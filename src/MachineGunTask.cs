@@ -11,6 +11,9 @@ public class MachineGunTask : TaskBase
     public override void Activate()
     {
         _eleminatedTargets = 0;
+        // Objects counted in an earlier play get the target's tag back.
+        for (int i = 0; i < target.childCount; i++)
+            target.GetChild(i).tag = target.tag;
         GameRoot.Player.OnMachineGunEvent += HandleOnMachineGunEvent;
         _complete = false;
         _frame = GameRoot.Gui.ShowTargetFrame(target.transform.position);

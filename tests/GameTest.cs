@@ -42,6 +42,13 @@ public abstract class GameTest : IDisposable
 		if (Active("HintOverlay") != null) Do("click HintOverlay");
 	}
 
+	/// <summary>From the end of a mission through its result screen's Replay to the HUD again.</summary>
+	protected void Replay()
+	{
+		Do("wait 5.2", "click Replay", "wait 2.1");
+		if (Active("HintOverlay") != null) Do("click HintOverlay");
+	}
+
 	protected static Player Plane { get { return GameRoot.Player; } }
 
 	protected static bool Succeeded { get { return GameRoot.Missions.isComplete && !GameRoot.Missions.isFailed; } }

@@ -77,22 +77,25 @@ public class TaskTests : GameTest
 	}
 
 	[Fact]
-	public void TheMachineGunCountsEachTruckOnce()
+	public void TheMachineGunCountsEachTruckOnceInEachPlay()
 	{
 		Fly(4);
-		TakeOff();
-		Until(() => Plane.position.z > 2950);
-		Do("press MachineGunButton");
-		HashSet<string> hints = new HashSet<string>();
-		Until(() => {
-			hints.Add(Text("Hint"));
-			return GameRoot.Missions.isComplete;
-		}, 5);
-		Do("release MachineGunButton");
-		Assert.True(Succeeded);
-		Assert.Contains("Machine gun the targets.\nEleminated 1 of 3", hints);
-		Assert.Contains("Machine gun the targets.\nEleminated 2 of 3", hints);
-		Assert.True(Plane.machineGunAmmo < 994);
+		for (int play = 0; play < 2; play++) {
+			if (play > 0) Replay();
+			TakeOff();
+			Until(() => Plane.position.z > 2950);
+			Do("press MachineGunButton");
+			HashSet<string> hints = new HashSet<string>();
+			Until(() => {
+				hints.Add(Text("Hint"));
+				return GameRoot.Missions.isComplete;
+			}, 5);
+			Do("release MachineGunButton");
+			Assert.True(Succeeded);
+			Assert.Contains("Machine gun the targets.\nEleminated 1 of 3", hints);
+			Assert.Contains("Machine gun the targets.\nEleminated 2 of 3", hints);
+			Assert.True(Plane.machineGunAmmo < 994);
+		}
 	}
 
 	[Fact]
@@ -116,13 +119,17 @@ public class TaskTests : GameTest
 	}
 
 	[Fact]
-	public void TheGroupCompletesWhenTakeoffAndBombingAreBothDone()
+	public void TheGroupCompletesWhenTakeoffAndBombingAreBothDoneInEachPlay()
 	{
 		Fly(7);
-		TakeOff();
-		Assert.False(GameRoot.Missions.isComplete);
-		Until(() => Plane.position.z > 1990);
-		Do("click MissileButton");
-		Assert.True(Succeeded);
+		for (int play = 0; play < 2; play++) {
+			if (play > 0) Replay();
+			TakeOff();
+			Assert.False(GameRoot.Missions.isComplete);
+			Assert.Equal("1.5 km", Text("TargetFrame(Clone)/Distance"));
+			Until(() => Plane.position.z > 1990);
+			Do("click MissileButton");
+			Assert.True(Succeeded);
+		}
 	}
 }
