@@ -223,6 +223,7 @@ public class GameRoot : MonoBehaviour {
 	}
 	
 	public static void HardReset() {
+		UnpauseGame();
 		Application.LoadLevel(0);
 	}
 

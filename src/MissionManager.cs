@@ -138,7 +138,7 @@ public class MissionManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Does not clear _missionStarted, so LateUpdate keeps updating the mission after this.
+    /// Clears _missionStarted, so LateUpdate stops updating the mission after this.
     /// </summary>
     public void FailMission(MissionFailReason missionFailReason)
     {
@@ -146,6 +146,7 @@ public class MissionManager : MonoBehaviour
         GameRoot.ShowHint(Strings.MissionFailedHint);
         _missionFailed = true;
         _missionComplete = true;
+        _missionStarted = false;
         _failReason = missionFailReason;
     }
 

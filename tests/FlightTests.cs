@@ -131,6 +131,9 @@ public class FlightTests : GameTest
 		Assert.Equal(1, Time.timeScale);
 		Assert.NotNull(Active("MissionFail"));
 		Assert.Contains("Chartboost > init", Log.Substring(Log.LastIndexOf("show pause ads")));
+		Fly(5);
+		Do("press ElevatorUp", "click Pause", "click Exit", "wait 6");
+		Assert.NotNull(Active("MissionFail"));
 	}
 
 	[Fact]

@@ -147,13 +147,15 @@ public class MenuTests : GameTest
 	[Fact]
 	public void ResetReloadsTheScene()
 	{
-		Start();
+		Fly(0);
 		GameRoot before = GameRoot.instance;
-		Do("click Play", "click Missions", "click Back", "click Back", "click Options", "click Reset", "wait 0.02");
+		Do("click Pause", "click Options", "click Reset", "wait 0.02");
 		Assert.NotSame(before, GameRoot.instance);
 		Assert.True(before == null);
 		Assert.NotNull(Active("Title"));
 		Assert.Null(Active("Settings"));
 		Assert.Equal(2, Log.Split("Language > loaded game design data").Length - 1);
+		Do("click Play", "click Missions", "click Mission Button #0/Normal", "click Start", "wait 2.1");
+		Assert.NotNull(Active("HintOverlay"));
 	}
 }
