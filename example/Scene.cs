@@ -189,7 +189,7 @@ public static class Scene
 		radar.arrowObject = New("Arrow", radar.transform);
 		gui.hintLabel = Label("Hint", hud);
 		gui.targetFrameParent = New("Frames", hud).transform;
-		gui.markerButton = New("MarkerButton", hud, typeof(DisableOnWake), typeof(UISprite)).AddComponent<MarkerButton>();
+		gui.markerButton = New("MarkerButton", hud, typeof(DisableOnWake), typeof(UISprite), typeof(UIAnchor)).AddComponent<MarkerButton>();
 		gui.markerButton.circleShape = New("Circle", gui.markerButton.transform, typeof(UISprite));
 		gui.shotButton = New("ShotButton", hud, typeof(DisableOnWake), typeof(UIImageButton), typeof(ShotButton));
 		gui.photoPanel = New("PhotoPanel", hud, typeof(DisableOnWake));

@@ -36,6 +36,12 @@ public class TaskTests : GameTest
 		Assert.NotNull(Active("LocationHint(Clone)"));
 		Until(() => Active("MarkerButton") != null);
 		Assert.Equal("When target is in sight, tap & hold it until the marker is deployed", Text("Hint"));
+		Do("wait 0.02");
+		Vector3 village = Camera.main.WorldToViewportPoint(Active("MarkerButton").GetComponent<MarkerButton>().task.target.position);
+		Vector2 offset = Active("MarkerButton").GetComponent<UIAnchor>().relativeOffset;
+		Assert.Equal(village.x - 0.5f, offset.x, 3);
+		Assert.Equal(village.y - 0.5f, offset.y, 3);
+		Assert.DoesNotContain("Exception", Log);
 		Do("press MarkerButton", "wait 2.9");
 		Assert.False(GameRoot.Missions.isComplete);
 		Do("wait 0.2");

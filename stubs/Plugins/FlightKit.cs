@@ -18,7 +18,7 @@ public class GAircraft : MonoBehaviour
 	public float acceleration = 0.3f;	// share of the gap to the target speed closed per second
 	public float brakeDeceleration = 100;	// km/h per second
 	public float pitchRate = 30;		// degrees per second at full elevator
-	public float turnRate = 30;			// degrees per second at full ailerons or rudder
+	public float turnRate = 30;			// degrees per second at full ailerons or rudder; in the air both add
 	public float crashSinkRate = 5;		// m/s
 
 	public float speed;
@@ -43,7 +43,7 @@ public class GAircraft : MonoBehaviour
 		pitch = Mathf.Clamp(pitch + (inputElevator_output - 0.5f) * 2 * pitchRate * dt, -80, 80);
 		// The wheels keep the nose from dropping, and from rising before take-off speed.
 		if (onGround) pitch = speed < takeoffSpeed ? 0 : Mathf.Max(pitch, 0);
-		float steer = onGround ? inputRudder_output : inputAilerons_output;
+		float steer = inputRudder_output + (onGround ? 0.5f : inputAilerons_output) - 0.5f;
 		transform.rotation = Quaternion.Euler(-pitch, angles.y + (steer - 0.5f) * 2 * turnRate * dt, 0);
 
 		Vector3 velocity = transform.forward * speed / 3.6f;
