@@ -34,15 +34,15 @@ public class TargetFrame : MonoBehaviour {
 		var worldPos = GameRoot.Missions.nextTargetPosition;
 		var screenPos = Camera.main.WorldToViewportPoint(worldPos);
 		
-		// The target is left or below the screen or behind the camera, so the frame is hidden
-		// once.
-		if (screenPos.x < 0 || screenPos.y < 0 || screenPos.z < 0) {
+		// The target is off screen or behind the camera, so the frame is hidden once and stays
+		// hidden until the target is back on screen.
+		if (screenPos.x < 0 || screenPos.x > 1 || screenPos.y < 0 || screenPos.y > 1 || screenPos.z < 0) {
 			if (_inViewport) {
 				objectFrame.gameObject.SetActive(false);
 				distanceLabel.gameObject.SetActive(false);
 				_inViewport = false;
-				return;
 			}
+			return;
 		}
 		
 		if (screenPos.x > 0 || screenPos.y > 0) {

@@ -1,4 +1,5 @@
 // J5-J7, J17, J18, J20, J23: starting, flying and ending a mission.
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -70,6 +71,25 @@ public class FlightTests : GameTest
 		Assert.StartsWith("Controls: T 1.000", Active("DebugAirplane").GetComponent<GUIText>().text);
 		Do("press SteerLeft", "wait 2", "release SteerLeft", "wait 0.1");
 		Assert.InRange(Active("Arrow").transform.eulerAngles.z, 180, 359);
+	}
+
+	[Fact]
+	public void TheTargetFrameStaysHiddenWhileTheTargetIsOffEitherSide()
+	{
+		Fly(3);
+		TakeOff();
+		Assert.NotNull(Active("TargetFrame(Clone)/Frame"));
+		Func<Vector3> target = () => Camera.main.WorldToViewportPoint(GameRoot.Missions.nextTargetPosition);
+		foreach (string side in new[] { "SteerRight", "SteerLeft" }) {
+			Func<bool> off = () => target().z > 0 && (side == "SteerRight" ? target().x < 0 : target().x > 1);
+			Do("press " + side);
+			Until(off, 20);
+			for (int frame = 0; frame < 10 && off(); frame++) {
+				Assert.True(Active("TargetFrame(Clone)/Frame") == null, side);
+				Do("wait 0.02");
+			}
+			Do("release " + side);
+		}
 	}
 
 	[Fact]
