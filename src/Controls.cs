@@ -51,7 +51,7 @@ public class Controls : MonoBehaviour
 			// Uses z, the axis zeroed by calibration, so the calibrated pose gives 0.5 elevator.
 			_elevatorOutput = 0.5f + accelerator.z * Config.ACCELEROMETER_SENSIVITY.z;	
 			// Throttle keeps following the on-screen input even in tilt mode.
-			_throttleOutput = throttleInput - (_throttleOutput - throttleInput) * Time.deltaTime * smoothDT;
+			_throttleOutput = _throttleOutput - (_throttleOutput - throttleInput) * Time.deltaTime * smoothDT;
 		}
 		else {
 			
@@ -67,13 +67,12 @@ public class Controls : MonoBehaviour
 			}
 			
 			_elevatorOutput = _elevatorOutput - (_elevatorOutput - elevatorInput) * Time.deltaTime * smoothDT;
-			_throttleOutput = throttleInput - (_throttleOutput - throttleInput) * Time.deltaTime * smoothDT;
+			_throttleOutput = _throttleOutput - (_throttleOutput - throttleInput) * Time.deltaTime * smoothDT;
 		}
 		
-		// The afterburner adds 2, so output can go above 1; it is added after smoothing, and the
-		// smoothing subtracts the previous value, which already holds this boost.
-		_throttleOutput += _afterburnerOutput * 2f;
-		DebugHUD.Log("AFT", "afterbuytner us " + _afterburnerOutput + " throttle " + _throttleOutput );
+		// The afterburner adds 2, so output can go above 1; throttleOutput adds it after smoothing,
+		// so the smoothed value never holds this boost.
+		DebugHUD.Log("AFT", "afterbuytner us " + _afterburnerOutput + " throttle " + throttleOutput );
 	}
 	
 	public void EnableAccelerometer(bool isActive)
@@ -102,7 +101,7 @@ public class Controls : MonoBehaviour
 	public float throttleOutput
 	{
 		get {
-			return _throttleOutput;
+			return _throttleOutput + _afterburnerOutput * 2f;
 		}
 	}
 	

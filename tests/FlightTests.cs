@@ -50,7 +50,7 @@ public class FlightTests : GameTest
 		Assert.Equal(1, GPivot.values["cthrottle"], 2);
 		Assert.Equal(0, Plane.aircraft.inputBrakes_output);
 		Do("press Afterburner", "wait 0.1");
-		Assert.True(Plane.aircraft.inputThrottle_output > 2);
+		Assert.Equal(3, Plane.aircraft.inputThrottle_output, 2);
 		Do("release Afterburner", "press SteerLeft", "wait 1");
 		Assert.True(Plane.aircraft.inputRudder_output < 0.3f);
 		Assert.Equal(Plane.aircraft.inputRudder_output, GPivot.values["crudder"]);
@@ -67,7 +67,7 @@ public class FlightTests : GameTest
 		Assert.Matches(@"^Spd: [1-9]\d+ knots$", Text("Speed"));
 		Assert.Matches(@"^Grnd: \d\d m$", Text("Altitude"));
 		Assert.Equal("2:49", Text("Timer/TimeLeft"));
-		Assert.Contains("afterbuytner us 0 throttle 1", Active("DebugHUD").GetComponent<GUIText>().text);
+		Assert.Contains("afterbuytner us 0 throttle 0.99999", Active("DebugHUD").GetComponent<GUIText>().text);
 		Assert.StartsWith("Controls: T 1.000", Active("DebugAirplane").GetComponent<GUIText>().text);
 		Do("press SteerLeft", "wait 2", "release SteerLeft", "wait 0.1");
 		Assert.InRange(Active("Arrow").transform.eulerAngles.z, 180, 359);

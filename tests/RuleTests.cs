@@ -114,7 +114,9 @@ public class RuleTests : GameTest
 		Do("wait 2");
 		Assert.InRange(GameRoot.Controls.rudderOutput, 0.74f, 0.76f);
 		Assert.Equal(0.5f, GameRoot.Controls.aileronOutput);
-		Do("release SteerRight");
+		Do("release SteerRight", "slide Throttle 0");
+		Assert.InRange(GameRoot.Controls.throttleOutput, 0.17f, 0.19f);
+		Do("slide Throttle 0.2");
 
 		Do("click Pause", "click Options", "click Accelerometer", "click Close", "click Resume");
 		Assert.True(Config.USE_ACCELEROMETER);
@@ -125,6 +127,8 @@ public class RuleTests : GameTest
 		Do("wait 2");
 		Assert.Equal(0.4f, GameRoot.Controls.rudderOutput, 2);
 		Assert.Equal(0.4f, GameRoot.Controls.elevatorOutput, 2);
+		Do("slide Throttle 0");
+		Assert.InRange(GameRoot.Controls.throttleOutput, 0.17f, 0.19f);
 
 		Do("click Pause", "click Options", "click Accelerometer", "click Close", "click Resume");
 		Assert.False(Config.USE_ACCELEROMETER);
