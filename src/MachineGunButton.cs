@@ -53,7 +53,8 @@ public class MachineGunButton : MonoBehaviour {
     }
 
     void OnPress(bool hold) {
-        if (!_enabled) return;
+        // A disabled button takes no new press, but a release always ends the hold.
+        if (!_enabled && hold) return;
         _hold = hold;
     }
 }

@@ -89,6 +89,15 @@ public class TaskTests : GameTest
 		for (int play = 0; play < 2; play++) {
 			if (play > 0) Replay();
 			TakeOff();
+			if (play == 0) {
+				Do("press MachineGunButton", "press ElevatorUp", "wait 0.12", "release ElevatorUp");
+				Until(() => Plane.isOnGround);
+				Do("release MachineGunButton");
+				int ammo = Plane.machineGunAmmo;
+				Assert.True(ammo < 1000);
+				TakeOff();
+				Assert.Equal(ammo, Plane.machineGunAmmo);
+			}
 			Until(() => Plane.position.z > 2950);
 			Do("press MachineGunButton");
 			HashSet<string> hints = new HashSet<string>();
