@@ -19,9 +19,9 @@ public class Accelerometer {
 	
     public static void Calibrate()
 	{
-		// Seeding the filter with the current reading avoids a slow drift up from zero after
-		// calibration.
-		lowPassValue = Input.acceleration;
+		// Seeding the filter with the current reading, z zeroed as the offset below does, avoids a
+		// slow drift after calibration.
+		lowPassValue = new Vector3(Input.acceleration.x, Input.acceleration.y, 0);
 		// Only z is zeroed, so the device's resting pitch becomes neutral elevator while x keeps
 		// its raw value.
 		offset = new Vector3(0, 0, Input.acceleration.z);

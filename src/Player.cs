@@ -55,7 +55,7 @@ public class Player : MonoBehaviour
 	
 	void HandleOnProjectileImpactEventMachineGun (GSProjectileAux projectile, Collision collision)
 	{
-		if(collision == null) {
+		if(collision == null || OnMachineGunEvent == null) {
             return;
         }
 		OnMachineGunEvent(collision.gameObject);
@@ -63,8 +63,8 @@ public class Player : MonoBehaviour
 	
 	void HandleOnProjectileImpactEvent (GSProjectileAux projectile, Collision collision)
 	{
-		if(collision != null) {
-			// Subscribers must exist, since the event is raised with no null check.
+		if(collision != null && OnBombEvent != null) {
+			// Raised only while a task listens.
 			OnBombEvent(collision.gameObject);
 		}
 	}
