@@ -96,12 +96,12 @@ public class CameraManager : MonoBehaviour
             case CameraMode.CameraCinematic:
                 player = GameRoot.Player.transform;
 
-                // Rotate camera over player_s head:
-                _currentCamera.transform.RotateAround(player.position, Vector3.up, 80.0f * Time.deltaTime);
+                // Rotate camera over player's head:
+                _currentCamera.transform.RotateAround(player.position, Vector3.up, Config.CinematicCameraSpeed * Time.deltaTime);
 
                 // Set up min/max camera distance:
-                Vector3 dirToPlayer = (_currentCamera.transform.position - player.position).normalized * 5.0f + player.position;
-                _currentCamera.transform.position = Vector3.MoveTowards(_currentCamera.transform.position, dirToPlayer, Time.deltaTime * 2.5f);
+                Vector3 dirToPlayer = (_currentCamera.transform.position - player.position).normalized * Config.CinematicDistance + player.position;
+                _currentCamera.transform.position = Vector3.MoveTowards(_currentCamera.transform.position, dirToPlayer, Time.deltaTime * Config.CinematicCameraRadiusSpeed);
 
                 _currentCamera.transform.LookAt(player.position);
                 break;

@@ -27,7 +27,7 @@ public class MissionSelectList : MonoBehaviour
 			item.index = itemIndex;
 			
 			// In the free version the fifth mission (index 4) and later are locked.
-			if(itemIndex >= 4 && GameRoot.isFreeVersion) {
+			if(itemIndex >= Config.FreeMissionCount && GameRoot.isFreeVersion) {
 				item.Lock();
 			}
 			
