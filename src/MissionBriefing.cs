@@ -57,7 +57,7 @@ public class MissionBriefing : MonoBehaviour
 			GameObject taskInstance = (GameObject) Instantiate(taskItemPrefab);
 			taskInstance.name = "TaskItem #"+taskIndex;
 			
-			UILabel taskLabel = taskInstance.gameObject.GetComponentInChildren<UILabel>();
+			UILabel taskLabel = taskInstance.GetComponentInChildren<UILabel>();
 			if( taskLabel != null) {
 				taskLabel.text = taskData.name;
 			}				

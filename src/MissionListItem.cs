@@ -24,9 +24,9 @@ public class MissionListItem : MonoBehaviour
 		_label = transform.FindChild("Label").gameObject.GetComponent<UILabel>();
 		_lockIcon = transform.FindChild("Lock").gameObject;
 		
-		_normalSkin.gameObject.SetActive(true);
-		_disabledSkin.gameObject.SetActive(false);
-		_completedSkin.gameObject.SetActive(false);
+		_normalSkin.SetActive(true);
+		_disabledSkin.SetActive(false);
+		_completedSkin.SetActive(false);
 		
 		transform.localScale = new Vector3(1f,1f,1f);
 		
@@ -56,9 +56,9 @@ public class MissionListItem : MonoBehaviour
 	{
 		// Before Start the skin references are null, so only the flag is set.
 		if(_lockIcon != null) {
-			_disabledSkin.gameObject.SetActive(true);
-			_normalSkin.gameObject.SetActive(false);
-			_completedSkin.gameObject.SetActive(false);
+			_disabledSkin.SetActive(true);
+			_normalSkin.SetActive(false);
+			_completedSkin.SetActive(false);
 		}
 		
 		_locked = true;		

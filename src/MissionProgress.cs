@@ -26,7 +26,7 @@ public class MissionProgress {
 		missionProgress.missionId = missionId;
 		if (PlayerPrefs.HasKey(missionId + "_playerPoints")) {
 			missionProgress.playerPoints = PlayerPrefs.GetInt(missionId + "_playerPoints");
-			missionProgress.completed = PlayerPrefs.GetInt(missionId + "_completed") == 1 ? true : false;
+			missionProgress.completed = PlayerPrefs.GetInt(missionId + "_completed") == 1;
 		}
 		return missionProgress;
 	}

@@ -19,7 +19,7 @@ public class MissionSelectList : MonoBehaviour
 		int itemIndex = 0;
 		foreach(MissionData mission in missionDataArray) {
 			GameObject missionInstance = (GameObject) Instantiate(missionItemPrefab);
-			missionInstance.name = "Mission Button #"+itemIndex + "";
+			missionInstance.name = "Mission Button #"+itemIndex;
 			
 			var item = missionInstance.GetComponent<MissionListItem>();
 			item.label = mission.name;
@@ -71,7 +71,7 @@ public class MissionSelectList : MonoBehaviour
 		var item = _center.centeredObject.GetComponent<MissionListItem>();
 		// Arrows hide near the ends; with index 0 or 1 centered there is no up arrow, and the last
 		// two items hide the down arrow.
-		upArrow.SetActive((item.index<=1)?false:true);
-		downArrow.SetActive((item.index>=_totalItems-2)?false:true);
+		upArrow.SetActive(item.index>1);
+		downArrow.SetActive(item.index<_totalItems-2);
 	}
 }

@@ -21,7 +21,7 @@ public class OperationProgress {
 		OperationProgress missionProgress = new OperationProgress();
 		missionProgress.operationId = operationId;
 		if (PlayerPrefs.HasKey(operationId + "_completed")) {
-			missionProgress.completed = PlayerPrefs.GetInt(operationId + "_completed") == 1 ? true : false;
+			missionProgress.completed = PlayerPrefs.GetInt(operationId + "_completed") == 1;
 		}
 		return missionProgress;
 	}

@@ -81,9 +81,8 @@ public class TaskBase : MonoBehaviour
     public static TaskBase[] GetTasksInChildren(GameObject root)
     {
         int count = root.transform.childCount;
-        int size = count;
         int index = 0;
-        TaskBase[] tasks = new TaskBase[size];
+        TaskBase[] tasks = new TaskBase[count];
         for (int i = 0; i < count; i++)
         {
             Transform child = root.transform.GetChild(i);

@@ -78,9 +78,9 @@ public class World : MonoBehaviour {
 		}
 		
 		GameRoot.instance.player = null;
-		foreach (var i in _tempObjects) {
-			if (i != null && i.gameObject != null) {
-				Destroy(i.gameObject);
+		foreach (var tempObject in _tempObjects) {
+			if (tempObject != null) {
+				Destroy(tempObject);
 			}
 		}
 		_tempObjects.Clear();
