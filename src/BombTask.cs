@@ -22,9 +22,9 @@ public class BombTask : TaskBase
         base.Activate();
     }
 
-    private void HandleOnBombEvent(GameObject gameObject)
+    private void HandleOnBombEvent(GameObject hitObject)
     { 
-        if (gameObject.CompareTag(target.tag))
+        if (hitObject.CompareTag(target.tag))
         {
              _complete = true;
             GameRoot.World.AddVillageExplosion(this.target.position);

@@ -27,7 +27,7 @@ public class Controls : MonoBehaviour
 		steeringInput = 0.5f;
 		_afterburnerOutput = 0f;	
 		
-		CalibarateAccelerometer();
+		CalibrateAccelerometer();
 	}
 	
 	void FixedUpdate ()
@@ -35,21 +35,21 @@ public class Controls : MonoBehaviour
 		float smoothDT = Config.BUTTONS_SENSIVITY;
 		
 		if (Config.USE_ACCELEROMETER) {
-			Vector3 accelerator = Accelerometer.LowPassFilterAccelerometer();
+			Vector3 acceleration = Accelerometer.LowPassFilterAccelerometer();
 			
 			if(!GameRoot.instance.player.isOnGround) {
 				// In the air tilt banks with the ailerons; on the ground the same axis steers with
 				// the rudder so the aircraft can taxi.
-				_aileronOutput = 0.5f + accelerator.x * Config.ACCELEROMETER_SENSIVITY.x;
+				_aileronOutput = 0.5f + acceleration.x * Config.ACCELEROMETER_SENSIVITY.x;
 				_rudderOutput = 0.5f;
 			}
 			else {
-				_rudderOutput = 0.5f + accelerator.x * Config.ACCELEROMETER_SENSIVITY.x;
+				_rudderOutput = 0.5f + acceleration.x * Config.ACCELEROMETER_SENSIVITY.x;
 				_aileronOutput = 0.5f;
 			}
 			
 			// Uses z, the axis zeroed by calibration, so the calibrated pose gives 0.5 elevator.
-			_elevatorOutput = 0.5f + accelerator.z * Config.ACCELEROMETER_SENSIVITY.z;	
+			_elevatorOutput = 0.5f + acceleration.z * Config.ACCELEROMETER_SENSIVITY.z;	
 			// Throttle keeps following the on-screen input even in tilt mode.
 			_throttleOutput = _throttleOutput - (_throttleOutput - throttleInput) * Time.deltaTime * smoothDT;
 		}
@@ -83,10 +83,10 @@ public class Controls : MonoBehaviour
 		Config.USE_ACCELEROMETER = isActive;
 		GameRoot.instance.gui.UpdateButtons();
 		// Recalibrates so the current hold becomes neutral when switching to tilt.
-		CalibarateAccelerometer();
+		CalibrateAccelerometer();
 	}
 	
-	public void CalibarateAccelerometer()
+	public void CalibrateAccelerometer()
 	{
 		Accelerometer.Calibrate();
 	}

@@ -10,10 +10,10 @@ public class ExplosionParts : MonoBehaviour {
 	void Start()
 	{
 		Rigidbody[] bodies = GetComponentsInChildren<Rigidbody>();
-		foreach(Rigidbody bomb in bodies)
+		foreach(Rigidbody body in bodies)
 		{
 			// Upward modifier 2 lifts the parts as they fly out; Impulse applies the force once.
-			bomb.AddExplosionForce(force, transform.position, radius, 2f, ForceMode.Impulse);	
+			body.AddExplosionForce(force, transform.position, radius, 2f, ForceMode.Impulse);	
 		}
 	}
 	
@@ -25,9 +25,9 @@ public class ExplosionParts : MonoBehaviour {
 		yield return new WaitForSeconds(0.1f);
 		
 		Rigidbody[] bodies = GetComponentsInChildren<Rigidbody>();
-		foreach(Rigidbody bomb in bodies)
+		foreach(Rigidbody body in bodies)
 		{
-			bomb.AddExplosionForce(force, transform.position, radius, 2f, ForceMode.Impulse);	
+			body.AddExplosionForce(force, transform.position, radius, 2f, ForceMode.Impulse);	
 		}
 	}
 }

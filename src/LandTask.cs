@@ -3,12 +3,12 @@ using UnityEngine;
 public class LandTask : TaskBase
 {
 
-    private GameObject frame;
+    private GameObject _frame;
 
     public override void Activate()
     {
         GameRoot.ShowHint(Strings.RelandHint);
-        frame = GameRoot.Gui.ShowTargetFrame(target.position);
+        _frame = GameRoot.Gui.ShowTargetFrame(target.position);
         base.Activate();
     }
 
@@ -35,7 +35,7 @@ public class LandTask : TaskBase
     public override void Deactivate()
     {
         GameRoot.ClearHint();
-        GameRoot.Gui.HideTargetFrame(frame);
+        GameRoot.Gui.HideTargetFrame(_frame);
     }
 
 }

@@ -48,14 +48,14 @@ public class LanguageManager : MonoBehaviour
 
         Debug.Log("Language > loaded string data " + gameDesignRaw.text.Length + " symbols");
 
-        System.IO.StringReader Reader = new System.IO.StringReader(gameDesignRaw.text);
+        System.IO.StringReader stringReader = new System.IO.StringReader(gameDesignRaw.text);
         // XmlResolver is null so no external entities or DTDs are resolved while parsing.
-        XmlReader XmlReader = new XmlTextReader(Reader) { XmlResolver = null };
+        XmlReader xmlReader = new XmlTextReader(stringReader) { XmlResolver = null };
 
-        _gameDesign = (GameDesignData)serializer.Deserialize(XmlReader);
+        _gameDesign = (GameDesignData)serializer.Deserialize(xmlReader);
 
-        Reader.Close();
-        XmlReader.Close();
+        stringReader.Close();
+        xmlReader.Close();
 
         Debug.Log("Language > loaded game design data:\n" + _gameDesign.GetStats());
     }

@@ -5,12 +5,12 @@ public class MachineGunTask : TaskBase
 {
 
     public int totalTargets = 0;
-    private int _eleminatedTargets = 0;
+    private int _eliminatedTargets = 0;
     private GameObject _frame;
 
     public override void Activate()
     {
-        _eleminatedTargets = 0;
+        _eliminatedTargets = 0;
         // Objects counted in an earlier play get the target's tag back.
         for (int i = 0; i < target.childCount; i++)
             target.GetChild(i).tag = target.tag;
@@ -21,21 +21,21 @@ public class MachineGunTask : TaskBase
         base.Activate();
     }
 
-    private void HandleOnMachineGunEvent(GameObject gameObject)
+    private void HandleOnMachineGunEvent(GameObject hitObject)
     {
-        if (gameObject.CompareTag(target.tag))
+        if (hitObject.CompareTag(target.tag))
         {
             // The explosion is placed at the target's position, not at the object that was hit.
             GameRoot.World.AddVillageExplosion(this.target.position);
             // Clearing the tag stops later hits on the same object from matching, so each object
             // counts once.
-            gameObject.tag = string.Empty;
-            _eleminatedTargets ++;
+            hitObject.tag = string.Empty;
+            _eliminatedTargets ++;
             UpdateHint();
 
             // The check is equality after incrementing, so totalTargets must be at least 1 for
             // hits to complete the task.
-            if (_eleminatedTargets == totalTargets) 
+            if (_eliminatedTargets == totalTargets) 
             {
                 _complete = true;            
             }
@@ -45,7 +45,7 @@ public class MachineGunTask : TaskBase
     private void UpdateHint() 
     {
         // After two of five hits, for example, the localized pattern receives 2 and 5.
-        GameRoot.ShowHint(string.Format(GameRoot.Language.GetString(Strings.MachineGunHint), _eleminatedTargets, totalTargets));
+        GameRoot.ShowHint(string.Format(GameRoot.Language.GetString(Strings.MachineGunHint), _eliminatedTargets, totalTargets));
     }
 
     public override bool UpdateTask()

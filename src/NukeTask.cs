@@ -3,13 +3,12 @@ using UnityEngine;
 public class NukeTask : TaskBase {
 
     public float crashRadius = 100f;
-    private GameObject _hint;
+    private GameObject _frame;
 
     public override void Activate()
     {
         GameRoot.ShowHint(Strings.NukeHint);
-        // _hint holds a target frame and is hidden with HideTargetFrame.
-        _hint = GameRoot.Gui.ShowTargetFrame(this.target.position);
+        _frame = GameRoot.Gui.ShowTargetFrame(this.target.position);
         _complete = false;
         base.Activate();
     }
@@ -44,6 +43,6 @@ public class NukeTask : TaskBase {
     public override void Deactivate()
     {
         GameRoot.ClearHint();
-        GameRoot.Gui.HideTargetFrame(_hint);
+        GameRoot.Gui.HideTargetFrame(_frame);
     }
 }

@@ -18,12 +18,12 @@ public class OperationProgress {
 	/// A missing key leaves completed false, so operations never played load as not completed.
 	/// </summary>
 	public static OperationProgress LoadFromPlayerPrefs(string operationId) {
-		OperationProgress missionProgress = new OperationProgress();
-		missionProgress.operationId = operationId;
+		OperationProgress operationProgress = new OperationProgress();
+		operationProgress.operationId = operationId;
 		if (PlayerPrefs.HasKey(operationId + "_completed")) {
-			missionProgress.completed = PlayerPrefs.GetInt(operationId + "_completed") == 1;
+			operationProgress.completed = PlayerPrefs.GetInt(operationId + "_completed") == 1;
 		}
-		return missionProgress;
+		return operationProgress;
 	}
 	
 }

@@ -47,10 +47,10 @@ public class Player : MonoBehaviour
 	}
 	
 	
-	public delegate void BombEvent(GameObject gameObject);
+	public delegate void BombEvent(GameObject hitObject);
 	public event BombEvent OnBombEvent;
 
-	public delegate void MachineGunEvent(GameObject gameObject);
+	public delegate void MachineGunEvent(GameObject hitObject);
 	public event MachineGunEvent OnMachineGunEvent;
 	
 	void HandleOnProjectileImpactEventMachineGun (GSProjectileAux projectile, Collision collision)
@@ -107,10 +107,10 @@ public class Player : MonoBehaviour
 		{
 			Debug.Log("Player > plane crushed, destory the plane!");
 			GameObject explosion =GameRoot.World.AddPlaneExplosion(transform.position + Vector3.up * 2);
-			GameObject explosion2 =GameRoot.World.AddPlaneSmoke(transform.position + Vector3.up * 2);
+			GameObject smoke =GameRoot.World.AddPlaneSmoke(transform.position + Vector3.up * 2);
 			
 			// Effects are parented so they follow the wreck.
-			explosion2.transform.parent = transform;
+			smoke.transform.parent = transform;
 			explosion.transform.parent = transform;
 			
 			// Only the explosive body is checked; the visual and physics bodies are used as if
@@ -195,14 +195,14 @@ public class Player : MonoBehaviour
 	
 	public void ResetToAir(Vector3 spawnPoint, Quaternion faceDirection)
 	{
-		float startThrottlle = 1f;
+		float startThrottle = 1f;
 		// Spawns at full throttle and airSpeed so the aircraft does not stall at once.
-		_aircraft.placeAt(spawnPoint, faceDirection.eulerAngles, airSpeed, startThrottlle);
+		_aircraft.placeAt(spawnPoint, faceDirection.eulerAngles, airSpeed, startThrottle);
 		
 		_aircraft.isCrashed = false;
 		_aircraft.ignore_check_simulation_broken();
 		
-		GameRoot.Controls.SetThrottle(startThrottlle);
+		GameRoot.Controls.SetThrottle(startThrottle);
 	}
 	
 	/// <summary>

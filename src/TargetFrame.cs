@@ -21,7 +21,7 @@ public class TargetFrame : MonoBehaviour {
 		_anchor = GetComponent<UIAnchor>();
 		
 		// Keeps the frame's authored size as the base that the distance scale multiplies.
-		_frameScale = objectFrame.transform.localScale.x;	//assumung scale x==y
+		_frameScale = objectFrame.transform.localScale.x;	//assuming scale x==y
 		_labelOffset = distanceLabel.transform.localPosition.y;
 		
 		_inViewport = false;
