@@ -62,11 +62,10 @@ public class MissionBase : MonoBehaviour
         // Resetting the player and activating the first task wait one fixed update after the plane
         // is created.
         StartCoroutine(ResetPlayerLater());
-        // This local shadows the missionData field and reads the selected mission's data instead.
-        MissionData missionData = GameRoot.Missions.selectedMission.missionData;
-        if (missionData != null) {
-            if (missionData.hint != string.Empty && missionData.hint != null) {
-                StartCoroutine(ShowMissionHintLater(missionData.hint));
+        MissionData selectedMissionData = GameRoot.Missions.selectedMission.missionData;
+        if (selectedMissionData != null) {
+            if (selectedMissionData.hint != string.Empty && selectedMissionData.hint != null) {
+                StartCoroutine(ShowMissionHintLater(selectedMissionData.hint));
             }
         }
     }

@@ -81,7 +81,7 @@ public class TaskBase : MonoBehaviour
     public static TaskBase[] GetTasksInChildren(GameObject root)
     {
         int count = root.transform.childCount;
-        int index = 0;
+        int taskCount = 0;
         TaskBase[] tasks = new TaskBase[count];
         for (int i = 0; i < count; i++)
         {
@@ -92,12 +92,12 @@ public class TaskBase : MonoBehaviour
             TaskBase childTask = child.GetComponent<TaskBase>();
             if (childTask != null)
             {
-                tasks[index] = childTask;
-                index++;
+                tasks[taskCount] = childTask;
+                taskCount++;
             }
         }
 
-        System.Array.Resize(ref tasks, index);
+        System.Array.Resize(ref tasks, taskCount);
         return tasks;
     }
 }
